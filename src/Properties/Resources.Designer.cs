@@ -1,0 +1,72 @@
+namespace MCP3.Properties;
+
+[global::System.CodeDom.Compiler.GeneratedCode("System.Resources.Tools.StronglyTypedResourceBuilder", "17.0.0.0")]
+[global::System.Diagnostics.DebuggerNonUserCode]
+internal class Resources
+{
+    private static global::System.Resources.ResourceManager resourceMan;
+
+    private static global::System.Globalization.CultureInfo resourceCulture;
+
+    internal Resources()
+    {
+    }
+
+    [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+    internal static global::System.Resources.ResourceManager ResourceManager
+    {
+        get
+        {
+            if (resourceMan == null)
+            {
+                resourceMan = new global::System.Resources.ResourceManager("MCP3.Properties.Resources", typeof(Resources).Assembly);
+            }
+            return resourceMan;
+        }
+    }
+
+    [global::System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+    internal static global::System.Globalization.CultureInfo Culture
+    {
+        get
+        {
+            return resourceCulture;
+        }
+        set
+        {
+            resourceCulture = value;
+        }
+    }
+
+    internal static string Archimate_rule
+    {
+        get
+        {
+            return ResourceManager.GetString("Archimate_rule", resourceCulture);
+        }
+    }
+
+    internal static string BPMN_rule
+    {
+        get
+        {
+            return ResourceManager.GetString("BPMN_rule", resourceCulture);
+        }
+    }
+
+    internal static string SysML_rule
+    {
+        get
+        {
+            return ResourceManager.GetString("SysML_rule", resourceCulture);
+        }
+    }
+
+    internal static string UML_rule
+    {
+        get
+        {
+            return ResourceManager.GetString("UML_rule", resourceCulture);
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace MCP3.Types
+{
+    internal enum ColorScope
+    {
+        CurrentDiagram,
+        EntireModel
+    }
+}
