@@ -5,7 +5,7 @@ namespace MCP3
 {
   [McpServerPromptType]
   [Description("Rules to create elements, connectors and diagrams.")]
-  class Prompts
+  class UMLSysMLPrompts
   {
     [McpServerPrompt(Name = "UML_creation_rules", Title = "Creation Rules for UML")]
     [Description("A prompt for UML types")]
